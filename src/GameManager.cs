@@ -377,8 +377,7 @@ public class GameManager : MonoBehaviour
 	}
 	private IEnumerator MoveSquareImmediately(Transform thisTransform, Vector3 path)
 	{
-		// A Lerp factor of 0 returns the current position, so this line does not move the square.
-		thisTransform.localPosition = Vector3.Lerp(thisTransform.localPosition, path, 0f);
+		thisTransform.localPosition = Vector3.Lerp(thisTransform.localPosition, path, 1f);
 		yield return 0;
 		GameManager.GAME_STATE = 2;
 		yield break;
