@@ -32,11 +32,12 @@ public static class Host
 			break;
 		case "press":
 			// A button sends its message to the scene's scripts, as a tk2d button would.
-			MonoBehaviour[] targets = Engine.scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>()
-				.Where(b => b.GetType().GetMethod(words[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null).ToArray();
-			foreach (MonoBehaviour target in targets)
+			var targets = Engine.scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>()
+				.Select(b => (behaviour: b, method: b.GetType().GetMethod(words[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)))
+				.Where(t => t.method != null).ToArray();
+			foreach (var target in targets)
 			{
-				target.GetType().GetMethod(words[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, null);
+				target.method.Invoke(target.behaviour, null);
 			}
 			if (targets.Length == 0)
 			{

@@ -186,7 +186,12 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 
-		public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Routine { owner = this, body = routine });
+		public void StartCoroutine(IEnumerator routine)
+		{
+			Engine.Routine started = new Engine.Routine { owner = this, body = routine };
+			Engine.routines.Add(started);
+			Engine.Step(started);
+		}
 
 		public void StopAllCoroutines()
 		{
@@ -468,10 +473,6 @@ namespace UnityEngine
 			}
 			routine.resumeFrame = frame + 1;
 			routine.resumeAt = routine.body.Current is WaitForSeconds wait ? now + wait.seconds : 0;
-			if (!routines.Contains(routine))
-			{
-				routines.Add(routine);
-			}
 		}
 
 		static List<MonoBehaviour> Behaviours() => scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
