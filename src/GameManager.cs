@@ -91,8 +91,8 @@ public class GameManager : MonoBehaviour
 		GameManager.score = 0;
 		this.bonus = false;
 		this.Popup.SetActive(false);
-		// Only levels 0 to 2 start a round here; any other level starts nothing, and GenHardLevel
-		// is reached only from DestroyMelonAndBreak.
+		// Level 0 starts an easy round, 1 and 2 a medium one, and any other level a GenHardLevel
+		// round, as DestroyMelonAndBreak does for the rounds after.
 		if (HomeManager.level == 0)
 		{
 			base.StartCoroutine(this.GenEasyLevel());
@@ -100,6 +100,10 @@ public class GameManager : MonoBehaviour
 		else if (HomeManager.level == 1 || HomeManager.level == 2)
 		{
 			base.StartCoroutine(this.GenMediumLevel());
+		}
+		else
+		{
+			base.StartCoroutine(this.GenHardLevel());
 		}
 		AdMobAndroid.init("YOUR_ADMOB_PUBLISHER_ID");
 		AdMobAndroid.createBanner(AdMobAndroidAd.smartBanner, AdMobAdPlacement.BottomCenter);

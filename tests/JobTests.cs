@@ -137,6 +137,10 @@ public class JobTests : IDisposable
 			Assert.Equal(level, HomeManager.level);
 			Assert.Equal(3, Application.loadedLevel);
 		}
+		HomeManager.level = 3;
+		Engine.Load(3);
+		Play("wait 1.5");
+		Assert.Equal(2, GameManager.GAME_STATE);
 	}
 
 	[Fact]
