@@ -530,7 +530,7 @@ public class GameManager : MonoBehaviour
 		this.bonus = true;
 		int modeRandom = UnityEngine.Random.Range(0, 6);
 		Debug.Log("mode : " + modeRandom);
-		MathHard mathHard = new MathHard(this.currentMode);
+		MathHard mathHard = new MathHard(modeRandom);
 		this.resultList = mathHard.endPosition;
 		this.setCharacter(mathHard.startPosition);
 		yield return new WaitForSeconds(1f);
