@@ -552,7 +552,8 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// Counts down one second per tick from currentTimer; each Gen* resets it to 10, so scoring
 	/// restarts the countdown without starting a second coroutine. At zero the game ends as time-up
-	/// (resultGame 1) and all occupants are revealed.
+	/// (resultGame 1) and all occupants are revealed, unless a window was picked in time: that
+	/// pick's result goes on or ends the game.
 	/// </summary>
 	private IEnumerator timer()
 	{
@@ -564,6 +565,10 @@ public class GameManager : MonoBehaviour
 			this.audioManager.ClockTick();
 			yield return new WaitForSeconds(1f);
 			this.audioManager.ClockTock();
+		}
+		if (!this.canAction)
+		{
+			yield break;
 		}
 		// bCheckTimeUp blocks every raycast in Update, so no throw can be scored after time runs
 		// out.
