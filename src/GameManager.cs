@@ -681,6 +681,7 @@ public class GameManager : MonoBehaviour
 			this.audioManager.MelonScore();
 			yield return new WaitForSeconds(1f);
 			this.currentMelon.renderer.enabled = false;
+			UnityEngine.Object.Destroy(this.currentMelon);
 			this.timerObj.SetActive(false);
 			// StopAllCoroutines also stops the running timer coroutine, which is why timerObj is
 			// deactivated first: the next Gen* call sees it inactive and starts one fresh timer.
