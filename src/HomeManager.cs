@@ -149,6 +149,7 @@ public class HomeManager : MonoBehaviour {
 			audio.mute = false;
 		}
 		setSpriteMusic ();
+		AdMobAndroid.destroyBanner();
 		// Reloads the home scene so Start reapplies the mute and sprites from the saved flags.
 		Application.LoadLevel(2);
 	}
@@ -167,6 +168,7 @@ public class HomeManager : MonoBehaviour {
 		}
 		
 		setSpriteSound ();
+		AdMobAndroid.destroyBanner();
 		Application.LoadLevel(2);
 	}
 
