@@ -65,7 +65,7 @@ public class GameManager : MonoBehaviour
 	public static bool isShareAfterLoginFB;
 	public GameObject MelonBreakToWallLeft;
 	public GameObject MelonBreakToWallRight;
-	private int trigerRandom;
+	private int roundsSinceBonus;
 	private void Awake()
 	{
 		FacebookAndroid.init(true);
@@ -115,12 +115,12 @@ public class GameManager : MonoBehaviour
 		if (Input.GetMouseButtonDown(0) && GameManager.GAME_STATE == 2)
 		{
 			this.ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// z is fixed at -2 so the melon draws in front of the scene, matching the z used by
 			// the window paths.
-			vector.z = -2f;
-			bool flag = false;
-			bool flag2 = false;
+			tapPoint.z = -2f;
+			bool thrownAtWall = false;
+			bool windowPicked = false;
 			// The order of checks matters. Anything that isn't a window or Back throws a melon at
 			// the wall and is never scored. Window taps count only while canAction is set, which
 			// clears on the first throw, so one round can't be scored twice.
@@ -132,7 +132,7 @@ public class GameManager : MonoBehaviour
 				{
 					// Taps left of world x 0 use the right-hand melon and taps on the right use
 					// the left-hand one, so the melon crosses the screen toward the tap.
-					if (vector.x <= 0f)
+					if (tapPoint.x <= 0f)
 					{
 						this.currentMelon = (GameObject)UnityEngine.Object.Instantiate(this.melonRight, this.melonRight.transform.localPosition, Quaternion.identity);
 					}
@@ -140,15 +140,15 @@ public class GameManager : MonoBehaviour
 					{
 						this.currentMelon = (GameObject)UnityEngine.Object.Instantiate(this.melonLeft, this.melonLeft.transform.localPosition, Quaternion.identity);
 					}
-					base.StartCoroutine(this.MoveMelonToWall(this.currentMelon.transform, this.currentMelon.transform.localPosition, vector, 0.3f, 0.1f));
+					base.StartCoroutine(this.MoveMelonToWall(this.currentMelon.transform, this.currentMelon.transform.localPosition, tapPoint, 0.3f, 0.1f));
 					this.audioManager.MelonWall();
-					flag = true;
+					thrownAtWall = true;
 				}
 				else if (this.hit.collider.gameObject.tag == "Window1" && this.canAction)
 				{
 					this.currentSelection = 1;
 					this.canAction = false;
-					flag2 = true;
+					windowPicked = true;
 					this.audioManager.MoveMelon();
 					Debug.Log("Window1 DevQL");
 					this.currentMelon = (GameObject)UnityEngine.Object.Instantiate(this.melonRight, this.melonRight.transform.localPosition, Quaternion.identity);
@@ -158,7 +158,7 @@ public class GameManager : MonoBehaviour
 				{
 					Debug.Log("Window2 DevQL");
 					this.canAction = false;
-					flag2 = true;
+					windowPicked = true;
 					this.currentSelection = 2;
 					this.audioManager.MoveMelon();
 					this.currentMelon = (GameObject)UnityEngine.Object.Instantiate(this.melonRight, this.melonRight.transform.localPosition, Quaternion.identity);
@@ -168,7 +168,7 @@ public class GameManager : MonoBehaviour
 				{
 					Debug.Log("Window3 DevQL");
 					this.canAction = false;
-					flag2 = true;
+					windowPicked = true;
 					this.currentSelection = 3;
 					this.audioManager.MoveMelon();
 					this.currentMelon = (GameObject)UnityEngine.Object.Instantiate(this.melonLeft, this.melonLeft.transform.localPosition, Quaternion.identity);
@@ -178,16 +178,16 @@ public class GameManager : MonoBehaviour
 				{
 					Debug.Log("Window4 DevQL");
 					this.canAction = false;
-					flag2 = true;
+					windowPicked = true;
 					this.currentSelection = 4;
 					this.audioManager.MoveMelon();
 					this.currentMelon = (GameObject)UnityEngine.Object.Instantiate(this.melonLeft, this.melonLeft.transform.localPosition, Quaternion.identity);
 					base.StartCoroutine(this.MoveMelonToWindow4(this.currentMelon.transform, this.currentMelon.transform.localPosition, 0.3f, 0.1f));
 				}
-				if (this.currentSelection != -1 && flag2)
+				if (this.currentSelection != -1 && windowPicked)
 				{
 					Debug.Log("Show ket qua: " + this.currentSelection);
-					if (!flag)
+					if (!thrownAtWall)
 					{
 						this.checkResult();
 					}
@@ -332,18 +332,18 @@ public class GameManager : MonoBehaviour
 		// Waits out the 0.3 s iTween move before replacing the melon with its splash, then removes
 		// the splash after 0.7 s.
 		yield return new WaitForSeconds(0.3f);
-		GameObject gameObject;
+		GameObject splash;
 		if (endPos.x <= 0f)
 		{
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(this.MelonBreakToWallLeft, thisTransform.position, Quaternion.identity);
+			splash = (GameObject)UnityEngine.Object.Instantiate(this.MelonBreakToWallLeft, thisTransform.position, Quaternion.identity);
 		}
 		else
 		{
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(this.MelonBreakToWallRight, thisTransform.position, Quaternion.identity);
+			splash = (GameObject)UnityEngine.Object.Instantiate(this.MelonBreakToWallRight, thisTransform.position, Quaternion.identity);
 		}
 		UnityEngine.Object.Destroy(thisTransform.gameObject);
 		yield return new WaitForSeconds(0.7f);
-		UnityEngine.Object.Destroy(gameObject);
+		UnityEngine.Object.Destroy(splash);
 		yield break;
 	}
 	/// <summary>
@@ -437,18 +437,18 @@ public class GameManager : MonoBehaviour
 		yield break;
 	}
 	/// <summary>
-	/// Every round increments trigerRandom. On level 2, the sixth round is a bonus round: squares
+	/// Every round increments roundsSinceBonus. On level 2, the sixth round is a bonus round: squares
 	/// jump straight to their final places with no visible shuffle, and the counter resets. On
 	/// level 1 the counter only grows and the bonus branch is never taken.
 	/// </summary>
 	private IEnumerator GenMediumLevel()
 	{
-		this.trigerRandom++;
-		if (this.trigerRandom == 6 && HomeManager.level == 2)
+		this.roundsSinceBonus++;
+		if (this.roundsSinceBonus == 6 && HomeManager.level == 2)
 		{
 			this.timerForHard = 0;
 			Debug.Log("Chế độ random");
-			this.trigerRandom = 0;
+			this.roundsSinceBonus = 0;
 			this.bonus = true;
 			int modeRandom = UnityEngine.Random.Range(0, 11);
 			Debug.Log("mode : " + modeRandom);
@@ -483,7 +483,7 @@ public class GameManager : MonoBehaviour
 			{
 				this.timerObj.SetActive(true);
 				base.StartCoroutine(this.timer());
-				Debug.Log("Resestart" + this.trigerRandom + " // " + this.currentTimer);
+				Debug.Log("Resestart" + this.roundsSinceBonus + " // " + this.currentTimer);
 			}
 		}
 		else
@@ -509,7 +509,7 @@ public class GameManager : MonoBehaviour
 			base.StartCoroutine(this.FadeOut(this.copObj));
 			base.StartCoroutine(this.FadeOut(this.moneyObj));
 			base.StartCoroutine(this.FadeOut(this.farmerObj));
-			Debug.Log(this.trigerRandom);
+			Debug.Log(this.roundsSinceBonus);
 			base.StartCoroutine(this.MoveSquare(this.square1.transform, mathMedium.square1));
 			base.StartCoroutine(this.MoveSquare(this.square2.transform, mathMedium.square2));
 			base.StartCoroutine(this.MoveSquare(this.square3.transform, mathMedium.square3));
@@ -798,8 +798,8 @@ public class GameManager : MonoBehaviour
 		{
 			Debug.Log("tiền");
 			GameManager.GAME_STATE = 4;
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.scoreObj, this.scoreObj.transform.localPosition, Quaternion.identity);
-			Score score = (Score)gameObject.GetComponent("Score");
+			GameObject scoreDisplay = (GameObject)UnityEngine.Object.Instantiate(this.scoreObj, this.scoreObj.transform.localPosition, Quaternion.identity);
+			Score score = (Score)scoreDisplay.GetComponent("Score");
 			score.setPosition(this.currentSelection, 1000);
 			base.StartCoroutine(this.FadeIn(this.moneyObj));
 			// In a bonus round money adds 5000 instead of 1000, and the thief adds 4500 instead of
@@ -822,9 +822,9 @@ public class GameManager : MonoBehaviour
 		{
 			Debug.Log("trộm");
 			GameManager.GAME_STATE = 4;
-			GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(this.scoreObj, this.scoreObj.transform.localPosition, Quaternion.identity);
-			Score score2 = (Score)gameObject2.GetComponent("Score");
-			score2.setPosition(this.currentSelection, 500);
+			GameObject scoreDisplay = (GameObject)UnityEngine.Object.Instantiate(this.scoreObj, this.scoreObj.transform.localPosition, Quaternion.identity);
+			Score score = (Score)scoreDisplay.GetComponent("Score");
+			score.setPosition(this.currentSelection, 500);
 			base.StartCoroutine(this.FadeIn(this.theftObj));
 			if (!this.bonus)
 			{
