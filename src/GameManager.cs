@@ -397,17 +397,15 @@ public class GameManager : MonoBehaviour
 	{
 		int modeRandom = UnityEngine.Random.Range(0, 11);
 		Debug.Log("mode esasy : " + modeRandom);
-		int mode;
 		// After a scored round (state 4) modes advance in sequence; otherwise a random mode 0..10
-		// is chosen and stored. Either way currentMode is what MathEasy receives, and the local
-		// mode is not read afterwards.
+		// is chosen and stored. Either way currentMode is what MathEasy receives.
 		if (GameManager.GAME_STATE == 4)
 		{
-			mode = this.getModeLevel();
+			this.getModeLevel();
 		}
 		else
 		{
-			mode = (this.currentMode = modeRandom);
+			this.currentMode = modeRandom;
 		}
 		MathEasy mathEasy = new MathEasy(this.currentMode);
 		this.resultList = mathEasy.endPosition;
@@ -452,14 +450,13 @@ public class GameManager : MonoBehaviour
 			this.bonus = true;
 			int modeRandom = UnityEngine.Random.Range(0, 11);
 			Debug.Log("mode : " + modeRandom);
-			int mode;
 			if (GameManager.GAME_STATE == 4)
 			{
-				mode = this.getModeLevel();
+				this.getModeLevel();
 			}
 			else
 			{
-				mode = (this.currentMode = modeRandom);
+				this.currentMode = modeRandom;
 			}
 			MathMedium mathMedium = new MathMedium(this.currentMode);
 			this.resultList = mathMedium.endPosition;
@@ -491,14 +488,13 @@ public class GameManager : MonoBehaviour
 			this.bonus = false;
 			int modeRandom = UnityEngine.Random.Range(0, 11);
 			Debug.Log("mode : " + modeRandom);
-			int mode;
 			if (GameManager.GAME_STATE == 4)
 			{
-				mode = this.getModeLevel();
+				this.getModeLevel();
 			}
 			else
 			{
-				mode = (this.currentMode = modeRandom);
+				this.currentMode = modeRandom;
 			}
 			MathMedium mathMedium = new MathMedium(this.currentMode);
 			this.resultList = mathMedium.endPosition;
