@@ -82,8 +82,8 @@ public class GameManager : MonoBehaviour
 		this.results.Add(2);
 		this.results.Add(3);
 		this.results.Add(4);
-		// State 1 ignores taps until MoveSquare or GenHardLevel sets state 2.
-		GameManager.GAME_STATE = 1;
+		// GAME_START ignores taps until MoveSquare or GenHardLevel sets GAME_PLAYING.
+		GameManager.GAME_STATE = GAME_START;
 		// -1 means no window chosen yet, which keeps checkResult from running.
 		this.currentSelection = -1;
 		this.timerForHard = 0;
@@ -112,7 +112,7 @@ public class GameManager : MonoBehaviour
 	{
 		this.scoreText.text = GameManager.score.ToString();
 		this.scoreText.Commit();
-		if (Input.GetMouseButtonDown(0) && GameManager.GAME_STATE == 2)
+		if (Input.GetMouseButtonDown(0) && GameManager.GAME_STATE == GAME_PLAYING)
 		{
 			this.ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
@@ -376,14 +376,14 @@ public class GameManager : MonoBehaviour
 				yield return 0;
 			}
 		}
-		GameManager.GAME_STATE = 2;
+		GameManager.GAME_STATE = GAME_PLAYING;
 		yield break;
 	}
 	private IEnumerator MoveSquareImmediately(Transform thisTransform, Vector3 path)
 	{
 		thisTransform.localPosition = Vector3.Lerp(thisTransform.localPosition, path, 1f);
 		yield return 0;
-		GameManager.GAME_STATE = 2;
+		GameManager.GAME_STATE = GAME_PLAYING;
 		yield break;
 	}
 	private IEnumerator DestroyMelon(GameObject melonBreak)
@@ -397,9 +397,9 @@ public class GameManager : MonoBehaviour
 	{
 		int modeRandom = UnityEngine.Random.Range(0, 11);
 		Debug.Log("mode esasy : " + modeRandom);
-		// After a scored round (state 4) modes advance in sequence; otherwise a random mode 0..10
+		// After a scored round (GAME_GETSCORE) modes advance in sequence; otherwise a random mode 0..10
 		// is chosen and stored. Either way currentMode is what MathEasy receives.
-		if (GameManager.GAME_STATE == 4)
+		if (GameManager.GAME_STATE == GAME_GETSCORE)
 		{
 			this.getModeLevel();
 		}
@@ -450,7 +450,7 @@ public class GameManager : MonoBehaviour
 			this.bonus = true;
 			int modeRandom = UnityEngine.Random.Range(0, 11);
 			Debug.Log("mode : " + modeRandom);
-			if (GameManager.GAME_STATE == 4)
+			if (GameManager.GAME_STATE == GAME_GETSCORE)
 			{
 				this.getModeLevel();
 			}
@@ -488,7 +488,7 @@ public class GameManager : MonoBehaviour
 			this.bonus = false;
 			int modeRandom = UnityEngine.Random.Range(0, 11);
 			Debug.Log("mode : " + modeRandom);
-			if (GameManager.GAME_STATE == 4)
+			if (GameManager.GAME_STATE == GAME_GETSCORE)
 			{
 				this.getModeLevel();
 			}
@@ -537,7 +537,7 @@ public class GameManager : MonoBehaviour
 		base.StartCoroutine(this.FadeOut(this.farmerObj));
 		yield return new WaitForSeconds(0.4f);
 		this.canAction = true;
-		GameManager.GAME_STATE = 2;
+		GameManager.GAME_STATE = GAME_PLAYING;
 		if (!this.timerObj.activeSelf)
 		{
 			this.timerObj.SetActive(true);
@@ -548,7 +548,7 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// Counts down one second per tick from currentTimer; each Gen* resets it to 10, so scoring
 	/// restarts the countdown without starting a second coroutine. At zero the game ends as time-up
-	/// (resultGame 1) and all occupants are revealed, unless a window was picked in time: that
+	/// (GAMEOVER_TIMEUP) and all occupants are revealed, unless a window was picked in time: that
 	/// pick's result goes on or ends the game.
 	/// </summary>
 	private IEnumerator timer()
@@ -572,7 +572,7 @@ public class GameManager : MonoBehaviour
 		this.audioManager.GameOver();
 		this.timerText.text = this.currentTimer.ToString();
 		this.timerText.Commit();
-		GameManager.resultGame = 1;
+		GameManager.resultGame = GAMEOVER_TIMEUP;
 		this.Popup.SetActive(true);
 		this.visibleCharacter(this.copObj);
 		this.visibleCharacter(this.farmerObj);
@@ -632,16 +632,16 @@ public class GameManager : MonoBehaviour
 		tk2dSprite result = null;
 		switch (characterIndex)
 		{
-		case 1:
+		case MONEY:
 			result = this.moneyObj;
 			break;
-		case 2:
+		case COP:
 			result = this.copObj;
 			break;
-		case 3:
+		case THEFT:
 			result = this.theftObj;
 			break;
-		case 4:
+		case FARMER:
 			result = this.farmerObj;
 			break;
 		}
@@ -658,16 +658,16 @@ public class GameManager : MonoBehaviour
 		// Moving each occupant to the window named by resultList shows where the shuffle ended, so
 		// the player sees what was behind every window.
 		this.setCharacter(this.resultList);
-		if (character != 2 && character != 4)
+		if (character != COP && character != FARMER)
 		{
-			if (character == 3)
+			if (character == THEFT)
 			{
 				this.Theft.SetActive(true);
 				this.Cop.SetActive(false);
 				this.Money.SetActive(false);
 				this.Famer.SetActive(false);
 			}
-			else if (character == 1)
+			else if (character == MONEY)
 			{
 				this.Theft.SetActive(false);
 				this.Money.SetActive(true);
@@ -684,11 +684,11 @@ public class GameManager : MonoBehaviour
 			// Without this, a second timer would count down alongside the first.
 			base.StopAllCoroutines();
 			this.audioManager.GameWin();
-			if (character == 1)
+			if (character == MONEY)
 			{
 				this.invisibleCharacter(this.moneyObj);
 			}
-			else if (character == 3)
+			else if (character == THEFT)
 			{
 				this.invisibleCharacter(this.theftObj);
 			}
@@ -748,11 +748,11 @@ public class GameManager : MonoBehaviour
 			// Stops the timer and any fade still running so nothing overwrites the final character
 			// alpha values set below.
 			base.StopAllCoroutines();
-			if (character == 2)
+			if (character == COP)
 			{
 				this.invisibleCharacter(this.copObj);
 			}
-			else if (character == 4)
+			else if (character == FARMER)
 			{
 				this.invisibleCharacter(this.farmerObj);
 			}
@@ -766,18 +766,17 @@ public class GameManager : MonoBehaviour
 		yield break;
 	}
 	/// <summary>
-	/// Character codes match the constants: 1 money, 2 cop, 3 thief, 4 farmer. Cop and farmer set
-	/// state 3 (game over) and a resultGame reason; money and thief set state 4 (scored). State 4
-	/// is what makes the next Gen* pick the next mode in order instead of a random one.
+	/// Cop and farmer set GAME_OVER and a resultGame reason; money and thief set GAME_GETSCORE,
+	/// which makes the next Gen* pick the next mode in order instead of a random one.
 	/// </summary>
 	private void genResult(int character)
 	{
-		if (character == 2)
+		if (character == COP)
 		{
 			Debug.Log("cảnh sát");
-			GameManager.GAME_STATE = 3;
+			GameManager.GAME_STATE = GAME_OVER;
 			base.StartCoroutine(this.FadeIn(this.copObj));
-			GameManager.resultGame = 2;
+			GameManager.resultGame = GAMEOVER_COP;
 			// Penalties are only taken when the score covers them, so the score never drops below
 			// zero. For example, 700 points hitting the cop stays at 700.
 			if (GameManager.score >= 1000)
@@ -788,12 +787,12 @@ public class GameManager : MonoBehaviour
 			{
 				this.timerForHard = 0;
 			}
-			base.StartCoroutine(this.DestroyMelonAndBreak(2));
+			base.StartCoroutine(this.DestroyMelonAndBreak(COP));
 		}
-		else if (character == 1)
+		else if (character == MONEY)
 		{
 			Debug.Log("tiền");
-			GameManager.GAME_STATE = 4;
+			GameManager.GAME_STATE = GAME_GETSCORE;
 			GameObject scoreDisplay = (GameObject)UnityEngine.Object.Instantiate(this.scoreObj, this.scoreObj.transform.localPosition, Quaternion.identity);
 			Score score = (Score)scoreDisplay.GetComponent("Score");
 			score.setPosition(this.currentSelection, 1000);
@@ -812,12 +811,12 @@ public class GameManager : MonoBehaviour
 			{
 				this.timerForHard++;
 			}
-			base.StartCoroutine(this.DestroyMelonAndBreak(1));
+			base.StartCoroutine(this.DestroyMelonAndBreak(MONEY));
 		}
-		else if (character == 3)
+		else if (character == THEFT)
 		{
 			Debug.Log("trộm");
-			GameManager.GAME_STATE = 4;
+			GameManager.GAME_STATE = GAME_GETSCORE;
 			GameObject scoreDisplay = (GameObject)UnityEngine.Object.Instantiate(this.scoreObj, this.scoreObj.transform.localPosition, Quaternion.identity);
 			Score score = (Score)scoreDisplay.GetComponent("Score");
 			score.setPosition(this.currentSelection, 500);
@@ -834,14 +833,14 @@ public class GameManager : MonoBehaviour
 			{
 				this.timerForHard++;
 			}
-			base.StartCoroutine(this.DestroyMelonAndBreak(3));
+			base.StartCoroutine(this.DestroyMelonAndBreak(THEFT));
 		}
-		else if (character == 4)
+		else if (character == FARMER)
 		{
 			Debug.Log("nông dân");
-			GameManager.GAME_STATE = 3;
+			GameManager.GAME_STATE = GAME_OVER;
 			base.StartCoroutine(this.FadeIn(this.farmerObj));
-			GameManager.resultGame = 3;
+			GameManager.resultGame = GAMEOVER_FARMER;
 			if (GameManager.score >= 500)
 			{
 				GameManager.score -= 500;
@@ -850,7 +849,7 @@ public class GameManager : MonoBehaviour
 			{
 				this.timerForHard = 0;
 			}
-			base.StartCoroutine(this.DestroyMelonAndBreak(4));
+			base.StartCoroutine(this.DestroyMelonAndBreak(FARMER));
 		}
 	}
 	/// <summary>

@@ -48,9 +48,7 @@ public class PauseGame : MonoBehaviour {
 	{
 		pauseObj.SetActive(false);
 		Time.timeScale = 1;
-		// State values used here: 2 is restored on resume, 5 is set on pause, and pause is refused
-		// while the state is 3.
-		GameManager.GAME_STATE = 2;
+		GameManager.GAME_STATE = GameManager.GAME_PLAYING;
 	}
 
 	void PlayAgain()
@@ -61,10 +59,10 @@ public class PauseGame : MonoBehaviour {
 
 	void Pause()
 	{
-		if(GameManager.GAME_STATE != 3)
+		if(GameManager.GAME_STATE != GameManager.GAME_OVER)
 		{
 			pauseObj.SetActive(true);
-			GameManager.GAME_STATE = 5;
+			GameManager.GAME_STATE = GameManager.GAME_PAUSE;
 			// Setting timeScale to 0 stops time-based movement and WaitForSeconds, but UI events
 			// still reach this script.
 			Time.timeScale = 0;

@@ -27,23 +27,22 @@ public class PopUp : MonoBehaviour {
 
 	void setPopUp()
 	{
-		// 1 is time up, 2 shows the police, 3 shows the farmer; any other value leaves the prefab
-		// unchanged apart from the banner removal.
-		if(GameManager.resultGame == 1)
+		// Any other value leaves the prefab unchanged apart from the banner removal.
+		if(GameManager.resultGame == GameManager.GAMEOVER_TIMEUP)
 		{
 			title.SetSprite("time-up");
 			scoreText.text = "" + GameManager.score;
 			characterSprite.renderer.enabled = false;
 			clockSprite.renderer.enabled = true;
-		}else if(GameManager.resultGame == 3)
+		}else if(GameManager.resultGame == GameManager.GAMEOVER_FARMER)
 		{
 			title.SetSprite("game-over");
 			scoreText.text = "" + GameManager.score;
-			// The 2 and 3 branches never re-enable the character renderer, so they count on it
+			// The farmer and cop branches never re-enable the character renderer, so they count on it
 			// being enabled in the prefab.
 			characterSprite.SetSprite("famer");
 			clockSprite.renderer.enabled = false;
-		}else if(GameManager.resultGame == 2)
+		}else if(GameManager.resultGame == GameManager.GAMEOVER_COP)
 		{
 			title.SetSprite("game-over");
 			scoreText.text = "" + GameManager.score;
