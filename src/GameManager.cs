@@ -307,28 +307,8 @@ public class GameManager : MonoBehaviour
 			mid,
 			endPos
 		};
-		iTween.MoveTo(thisTransform.gameObject, iTween.Hash(new object[]
-		{
-			"path",
-			path,
-			"movetopath",
-			false,
-			"islocal",
-			true,
-			"time",
-			0.3f,
-			"easetype",
-			iTween.EaseType.easeInOutSine
-		}));
-		iTween.ScaleTo(thisTransform.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			new Vector3(0.4f, 0.4f, 0.4f),
-			"time",
-			0.3f,
-			"easetype",
-			iTween.EaseType.easeInOutQuad
-		}));
+		iTween.MoveTo(thisTransform.gameObject, iTween.Hash("path", path, "movetopath", false, "islocal", true, "time", 0.3f, "easetype", iTween.EaseType.easeInOutSine));
+		iTween.ScaleTo(thisTransform.gameObject, iTween.Hash("scale", new Vector3(0.4f, 0.4f, 0.4f), "time", 0.3f, "easetype", iTween.EaseType.easeInOutQuad));
 		// Waits out the 0.3 s iTween move before replacing the melon with its splash, then removes
 		// the splash after 0.7 s.
 		yield return new WaitForSeconds(0.3f);
