@@ -7,13 +7,13 @@ using Xunit;
 /// <summary>
 /// Each test starts the game as the example does and plays it with the example's commands.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
 	const string createBanner = "AdMobAndroid.createBanner(smartBanner, BottomCenter)";
 	const string destroyBanner = "AdMobAndroid.destroyBanner()";
 	readonly StringWriter screen = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(screen);
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
