@@ -223,7 +223,6 @@ public class GameManager : MonoBehaviour
 			thisTransform.position = Vector3.Lerp(endPosition, theSecondPosition, i);
 			yield return 0;
 		}
-		yield break;
 	}
 	private IEnumerator MoveMelonToWindow2(Transform thisTransform, Vector3 startPos, float time1, float time2)
 	{
@@ -246,7 +245,6 @@ public class GameManager : MonoBehaviour
 			thisTransform.position = Vector3.Lerp(endPosition, theSecondPosition, i);
 			yield return 0;
 		}
-		yield break;
 	}
 	private IEnumerator MoveMelonToWindow3(Transform thisTransform, Vector3 startPos, float time1, float time2)
 	{
@@ -269,7 +267,6 @@ public class GameManager : MonoBehaviour
 			thisTransform.position = Vector3.Lerp(endPosition, theSecondPosition, i);
 			yield return 0;
 		}
-		yield break;
 	}
 	private IEnumerator MoveMelonToWindow4(Transform thisTransform, Vector3 startPos, float time1, float time2)
 	{
@@ -292,7 +289,6 @@ public class GameManager : MonoBehaviour
 			thisTransform.position = Vector3.Lerp(endPosition, theSecondPosition, i);
 			yield return 0;
 		}
-		yield break;
 	}
 	private IEnumerator MoveMelonToWall(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time1, float time2)
 	{
@@ -324,7 +320,6 @@ public class GameManager : MonoBehaviour
 		UnityEngine.Object.Destroy(thisTransform.gameObject);
 		yield return new WaitForSeconds(0.7f);
 		UnityEngine.Object.Destroy(splash);
-		yield break;
 	}
 	/// <summary>
 	/// Walks the square along consecutive path points, spending time seconds on each segment: 0.2 s
@@ -357,21 +352,18 @@ public class GameManager : MonoBehaviour
 			}
 		}
 		GameManager.GAME_STATE = GAME_PLAYING;
-		yield break;
 	}
 	private IEnumerator MoveSquareImmediately(Transform thisTransform, Vector3 path)
 	{
 		thisTransform.localPosition = Vector3.Lerp(thisTransform.localPosition, path, 1f);
 		yield return 0;
 		GameManager.GAME_STATE = GAME_PLAYING;
-		yield break;
 	}
 	private IEnumerator DestroyMelon(GameObject melonBreak)
 	{
 		yield return new WaitForSeconds(0.5f);
 		melonBreak.renderer.enabled = false;
 		this.Popup.SetActive(true);
-		yield break;
 	}
 	private IEnumerator GenEasyLevel()
 	{
@@ -412,7 +404,6 @@ public class GameManager : MonoBehaviour
 			this.timerObj.SetActive(true);
 			base.StartCoroutine(this.timer());
 		}
-		yield break;
 	}
 	/// <summary>
 	/// Every round increments roundsSinceBonus. On level 2, the sixth round is a bonus round: squares
@@ -499,7 +490,6 @@ public class GameManager : MonoBehaviour
 				base.StartCoroutine(this.timer());
 			}
 		}
-		yield break;
 	}
 	private IEnumerator GenHardLevel()
 	{
@@ -523,7 +513,6 @@ public class GameManager : MonoBehaviour
 			this.timerObj.SetActive(true);
 			base.StartCoroutine(this.timer());
 		}
-		yield break;
 	}
 	/// <summary>
 	/// Counts down one second per tick from currentTimer; each Gen* resets it to 10, so scoring
@@ -558,7 +547,6 @@ public class GameManager : MonoBehaviour
 		this.visibleCharacter(this.farmerObj);
 		this.visibleCharacter(this.moneyObj);
 		this.visibleCharacter(this.theftObj);
-		yield break;
 	}
 	private IEnumerator FadeIn(tk2dSprite obj)
 	{
@@ -571,7 +559,6 @@ public class GameManager : MonoBehaviour
 			obj.color = new Color(1f, 1f, 1f, alpha);
 			yield return new WaitForSeconds(0.025f);
 		}
-		yield break;
 	}
 	private IEnumerator FadeOut(tk2dSprite obj)
 	{
@@ -582,7 +569,6 @@ public class GameManager : MonoBehaviour
 			obj.color = new Color(1f, 1f, 1f, alpha);
 			yield return new WaitForSeconds(0.025f);
 		}
-		yield break;
 	}
 	private void invisibleCharacter(tk2dSprite obj)
 	{
@@ -743,7 +729,6 @@ public class GameManager : MonoBehaviour
 			this.visibleCharacter(this.moneyObj);
 			this.visibleCharacter(this.theftObj);
 		}
-		yield break;
 	}
 	/// <summary>
 	/// Cop and farmer set GAME_OVER and a resultGame reason; money and thief set GAME_GETSCORE,
