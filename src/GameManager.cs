@@ -353,9 +353,9 @@ public class GameManager : MonoBehaviour
 		}
 		GameManager.GAME_STATE = GAME_PLAYING;
 	}
-	private IEnumerator MoveSquareImmediately(Transform thisTransform, Vector3 path)
+	private IEnumerator MoveSquareImmediately(Transform thisTransform, Vector3 lastPoint)
 	{
-		thisTransform.localPosition = Vector3.Lerp(thisTransform.localPosition, path, 1f);
+		thisTransform.localPosition = Vector3.Lerp(thisTransform.localPosition, lastPoint, 1f);
 		yield return 0;
 		GameManager.GAME_STATE = GAME_PLAYING;
 	}
