@@ -369,8 +369,8 @@ public class GameManager : MonoBehaviour
 	{
 		int modeRandom = UnityEngine.Random.Range(0, 11);
 		Debug.Log("mode esasy : " + modeRandom);
-		// After a scored round (GAME_GETSCORE) modes advance in sequence; otherwise a random mode 0..10
-		// is chosen and stored. Either way currentMode is what MathEasy receives.
+		// After a scored round (GAME_GETSCORE) modes advance in sequence; otherwise a random mode
+		// 0..10 is chosen and stored. Either way currentMode is what MathEasy receives.
 		if (GameManager.GAME_STATE == GAME_GETSCORE)
 		{
 			this.getModeLevel();
